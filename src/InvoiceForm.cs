@@ -1,0 +1,47 @@
+using System;
+using System.Windows.Forms;
+
+namespace BrisaLix
+{
+    public partial class InvoiceForm : Form
+    {
+        public InvoiceForm()
+        {
+            InitializeComponent();
+        }
+
+        private void newInvoiceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenChildForm(new NewInvoiceForm());
+        }
+
+        private void invoicesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenChildForm(new InvoiceListForm());
+        }
+
+        private void companyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenChildForm(new CompanyFieldForm());
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenChildForm(new AboutUsForm());
+        }
+
+        private void OpenChildForm(Form childForm)
+        {
+            childForm.MdiParent = this;
+            childForm.Show();
+        }
+
+        /// <summary>
+        /// Enables or disables the Form menu; AboutUsForm passes false when no valid license is found.
+        /// </summary>
+        public void ManageMenuForInvalidLicense(bool isEnabled)
+        {
+            formToolStripMenuItem.Enabled = isEnabled;
+        }
+    }
+}
