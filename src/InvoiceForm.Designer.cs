@@ -75,6 +75,7 @@ namespace BrisaLix
             this.MainMenuStrip = this.menuStrip;
             this.Name = "InvoiceForm";
             this.Text = "BrisaLix";
+            this.Load += new System.EventHandler(this.InvoiceForm_Load);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
             this.ResumeLayout(false);

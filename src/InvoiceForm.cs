@@ -10,6 +10,14 @@ namespace BrisaLix
             InitializeComponent();
         }
 
+        /// <summary>
+        /// About runs the license check when it loads, so opening it at start gates the Form menu.
+        /// </summary>
+        private void InvoiceForm_Load(object sender, EventArgs e)
+        {
+            OpenChildForm(new AboutUsForm());
+        }
+
         private void newInvoiceToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenChildForm(new NewInvoiceForm());

@@ -87,6 +87,48 @@ namespace BrisaLix.Tests
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         /// <summary>
+        /// Starts the program through Program.Main; once About has checked the licence, runs the
+        /// action on the main window and closes it, which ends the program.
+        /// </summary>
+        public static void RunProgram(Action<Form> withMainWindow)
+        {
+            var deadline = DateTime.Now.AddSeconds(30);
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var main = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "InvoiceForm");
+                var about = main?.MdiChildren.FirstOrDefault(f => f.Name == "AboutUsForm");
+                if (about != null && Find<Label>(about, "labelLicenseInfo").Text.Contains("No valid") || DateTime.Now > deadline && main != null)
+                {
+                    timer.Stop();
+                    try
+                    {
+                        withMainWindow(main);
+                    }
+                    finally
+                    {
+                        main.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(InvoiceForm).Assembly.Location);
+            }
+            finally
+            {
+                timer.Dispose();
+                // The process would end here and free the single-instance mutex; this thread lives
+                // on, so it lets the mutex go itself.
+                using (var mutex = Mutex.OpenExisting("BrisaLix"))
+                {
+                    mutex.ReleaseMutex();
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs a test body on the one thread that all the tests' windows live on, since Mono posts
         /// async continuations to the first thread that made a control.
         /// </summary>

@@ -165,7 +165,7 @@ namespace BrisaLix.Common
             {
                 using (Ping ping = new Ping())
                 {
-                    PingReply reply = ping.Send("8.8.8.8");
+                    PingReply reply = ping.Send(AppConstant.InternetCheckHost);
                     return reply != null && reply.Status == IPStatus.Success;
                 }
             }
