@@ -1,5 +1,10 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BrisaLix.Common;
@@ -51,6 +56,84 @@ namespace BrisaLix.Tests
                     Assert.Equal("INV-2", Ui.Find<TextBox>(form, "txtJobNo").Text);
                 }
             });
+        }
+
+        [Fact]
+        public void SaveEmailMailsTheInvoiceAsAPdf()
+        {
+            int port = FreePort();
+            string mailbox = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "brisalix-mail-" + Guid.NewGuid().ToString("N"))).FullName;
+            foreach (var folder in new[] { "tmp", "new", "cur" })
+            {
+                Directory.CreateDirectory(Path.Combine(mailbox, folder));
+            }
+            using (var smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m aiosmtpd -n -l 127.0.0.1:{port} -c aiosmtpd.handlers.Mailbox {mailbox}") { UseShellExecute = false }))
+            {
+                try
+                {
+                    WaitForPort(port);
+                    Ui.OnUiThread(() =>
+                    {
+                        DataFiles.Reset(DataFiles.Configuration(false), DataFiles.Companies("Acme"), DataFiles.Items,
+                            ("EmailConfigurationData.xml", $"<EmailConfiguration><EmailServer>127.0.0.1</EmailServer><Port>{port}</Port><Username>billing@example.com</Username>" +
+                             "<Password></Password><UseSsl>false</UseSsl><To>accounts@example.com</To><Subject>Your invoice</Subject><Body>Attached.</Body></EmailConfiguration>"));
+                        using (var boxes = new MessageBoxes(DialogResult.OK, DialogResult.No))
+                        using (var form = new NewInvoiceForm())
+                        {
+                            form.Show();
+                            Ui.Find<ComboBox>(form, "cbBillTo").SelectedIndex = 1;
+                            AddItem(form, "Service", "1", "75");
+
+                            Ui.Find<Button>(form, "btnSaveEmail").PerformClick();
+
+                            Assert.Equal(new[] { "Email Sent: Email sent successfully.", SaveMore }, boxes.Texts);
+                            Assert.Equal("75", SavedInvoice().Element("Total").Value);
+                        }
+                    });
+
+                    string mail = File.ReadAllText(Directory.GetFiles(Path.Combine(mailbox, "new")).Single());
+                    Assert.Matches("(?m)^To: accounts@example.com", mail);
+                    Assert.Matches("(?m)^Subject: Your invoice", mail);
+                    var attachment = Regex.Match(mail, @"name=""?attachment\.pdf""?[\s\S]*?\r?\n\r?\n([A-Za-z0-9+/=\r\n]+)");
+                    byte[] pdf = Convert.FromBase64String(attachment.Groups[1].Value);
+                    string pdfPath = Path.Combine(mailbox, "attachment.pdf");
+                    File.WriteAllBytes(pdfPath, pdf);
+                    Assert.StartsWith("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
+                    var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", $"{pdfPath} -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    Assert.Contains("Bill To: Acme", pdftotext.StandardOutput.ReadToEnd());
+                }
+                finally
+                {
+                    smtp.Kill();
+                }
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static void WaitForPort(int port)
+        {
+            for (int attempt = 0; attempt < 100; attempt++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port))
+                    {
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
         }
     }
 }
