@@ -268,7 +268,7 @@ namespace BrisaLix
 
                 _ = decimal.TryParse(txtShipping.Text, out var shipping);
 
-                decimal balance = totalLessDiscount - totalTax - shipping;
+                decimal balance = totalLessDiscount + totalTax + shipping;
 
                 txtSubTotalLessDiscount.Text = totalLessDiscount.ToString("0.00");
                 txtTotalTax.Text = totalTax.ToString("0.00");

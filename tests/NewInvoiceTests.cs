@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using BrisaLix.Common;
+using BrisaLix.Models;
 using Xunit;
 
 namespace BrisaLix.Tests
@@ -56,6 +57,77 @@ namespace BrisaLix.Tests
                     Assert.Equal("INV-2", Ui.Find<TextBox>(form, "txtJobNo").Text);
                 }
             });
+        }
+
+        [Fact]
+        public void TermsModeBalanceAddsTaxAndShippingAndMustNotBeNegative()
+        {
+            Ui.OnUiThread(() =>
+            {
+                DataFiles.Reset(DataFiles.Configuration(true, "1000", "<Discount>10</Discount><TaxRate>5</TaxRate><Shipping>2.50</Shipping>"),
+                    DataFiles.Companies("Acme"), DataFiles.Items);
+                using (var boxes = new MessageBoxes(DialogResult.OK, DialogResult.No))
+                using (var form = new NewInvoiceForm())
+                {
+                    form.Show();
+                    Assert.Equal("1001", Ui.Find<TextBox>(form, "txtJobNo").Text);
+                    Ui.Find<ComboBox>(form, "cbBillTo").SelectedIndex = 1;
+                    AddItem(form, "Service", "1", "5");
+                    Ui.Find<Button>(form, "btnSave").PerformClick();
+                    Assert.Equal("-2.75", Ui.Find<TextBox>(form, "txtBalance").Text);
+
+                    var grid = Ui.Find<DataGridView>(form, "dgvItemFields");
+                    grid.Rows[0].Cells["Quantity"].Value = "4";
+                    grid.Rows[0].Cells["Rate"].Value = "25";
+                    Assert.Equal(new[] { "90.00", "4.50", "97.00" }, new[] { "txtSubTotalLessDiscount", "txtTotalTax", "txtBalance" }.Select(n => Ui.Find<TextBox>(form, n).Text));
+                    Ui.Find<Button>(form, "btnSave").PerformClick();
+
+                    Assert.Equal(new[] { "Validation Error: Balance amount should be equal to or greater than 0.", SaveMore }, boxes.Texts);
+                    Assert.Equal("97.00", SavedInvoice().Element("Balance").Value);
+                    Assert.True(form.IsDisposed);
+                }
+            });
+        }
+
+        [Fact]
+        public void SavePrintSavesTheInvoiceWhenThePreviewCannotOpen()
+        {
+            Ui.OnUiThread(() =>
+            {
+                DataFiles.Reset(DataFiles.Configuration(false), DataFiles.Companies("Acme"), DataFiles.Items);
+                using (var boxes = new MessageBoxes(DialogResult.OK, DialogResult.No))
+                using (var form = new NewInvoiceForm())
+                {
+                    form.Show();
+                    Ui.Find<ComboBox>(form, "cbBillTo").SelectedIndex = 1;
+                    AddItem(form, "Parts", "2", "15");
+
+                    Ui.Find<Button>(form, "btnSavePrint").PerformClick();
+                    Ui.PumpUntil(() => boxes.Texts.Count == 2);
+
+                    Assert.Equal("Print Error: Error printing the invoice: The method or operation is not implemented.", boxes.Texts[0]);
+                    Assert.Equal(SaveMore, boxes.Texts[1]);
+                    Assert.Equal("30", SavedInvoice().Element("Total").Value);
+                }
+            });
+        }
+
+        [Fact]
+        public void PrintPageHasTwoCopiesSideBySideOrOneAboveTheOther()
+        {
+            var invoice = new InvoiceDetail { BillToName = "Acme", IncludeTermsDefaultRate = true, Total = "100", Balance = "97.00" };
+            invoice.InvoiceItems.Add(new InvoiceItem { Item = "Service", Quantity = "4", Rate = "25", Amount = "100" });
+            var manager = new HtmlManager();
+
+            foreach (var html in new[] { manager.GenerateHtml(invoice, true), manager.GenerateHtml(invoice, false) })
+            {
+                Assert.Equal(2, Regex.Matches(html, ">Service</td>").Count);
+                Assert.Equal(2, Regex.Matches(html, "Balance Due</strong></td><td[^>]*>[^<]*97.00</td>").Count);
+            }
+            // Side by side: both copies in one row, split by a 50px gap cell; else a spacer row between them.
+            Assert.Contains("<td width=\"50px\"></td>", manager.GenerateHtml(invoice, true));
+            Assert.DoesNotContain("<td width=\"50px\"></td>", manager.GenerateHtml(invoice, false));
+            Assert.Contains("<tr><td style=\"height: 10px;\"></td></tr>", manager.GenerateHtml(invoice, false));
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace BrisaLix.Common
         public string GenerateHtml(InvoiceDetail invoiceDetail,bool isSideBySide = false)
         {
             string htmlContent = string.Empty;
-            if (!isSideBySide)
+            if (isSideBySide)
             {
                 htmlContent = SideBySideHtml(invoiceDetail);
             }
