@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -85,6 +86,35 @@ namespace BrisaLix.Tests
                     Assert.Equal(new[] { "Validation Error: Balance amount should be equal to or greater than 0.", SaveMore }, boxes.Texts);
                     Assert.Equal("97.00", SavedInvoice().Element("Balance").Value);
                     Assert.True(form.IsDisposed);
+                }
+            });
+        }
+
+        [Fact]
+        public void SaveRefusesAnInvoiceWithoutCompanyItemsOrRate()
+        {
+            Ui.OnUiThread(() =>
+            {
+                DataFiles.Reset(DataFiles.Configuration(false), DataFiles.Companies("Acme"), DataFiles.Items);
+                using (var boxes = new MessageBoxes())
+                using (var form = new NewInvoiceForm())
+                {
+                    form.Show();
+                    var save = Ui.Find<Button>(form, "btnSave");
+                    save.PerformClick();
+                    Ui.Find<ComboBox>(form, "cbBillTo").SelectedIndex = 1;
+                    save.PerformClick();
+                    AddItem(form, "Service", "2", null);
+                    save.PerformClick();
+
+                    Assert.Equal(new[]
+                    {
+                        "Validation Error: Please select the bill to company.",
+                        "Validation Error: Please add at least one item to the grid.",
+                        "Validation Error: Please enter values for 'Item,' 'Quantity,' and 'Rate' for all items in the grid.",
+                    }, boxes.Texts);
+                    Assert.False(File.Exists(DataFiles.MonthFile(DateTime.Now.Year, DateTime.Now.Month)));
+                    Assert.True(save.Enabled);
                 }
             });
         }
@@ -206,6 +236,41 @@ namespace BrisaLix.Tests
                     System.Threading.Thread.Sleep(100);
                 }
             }
+        }
+
+        private static bool Refused(TextBox box, char key)
+        {
+            var e = new KeyPressEventArgs(key);
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { e });
+            return e.Handled;
+        }
+
+        [Fact]
+        public void DecimalAndPercentageBoxesRefuseBadKeysAndNormaliseOnLeave()
+        {
+            Ui.OnUiThread(() =>
+            {
+                DataFiles.Reset(DataFiles.Configuration(true), DataFiles.Companies("Acme"), DataFiles.Items);
+                using (var form = new NewInvoiceForm())
+                {
+                    form.Show();
+                    var shipping = Ui.Find<TextBox>(form, "txtShipping");
+                    shipping.Text = "12.5";
+                    Assert.True(Refused(shipping, 'a'));
+                    Assert.True(Refused(shipping, '.'));
+                    Assert.True(Refused(shipping, '-'));
+                    Assert.False(Refused(shipping, '7'));
+                    Assert.False(Refused(shipping, '\b'));
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shipping, new object[] { EventArgs.Empty });
+                    Assert.Equal("12.50", shipping.Text);
+
+                    var taxRate = Ui.Find<TextBox>(form, "txtTaxRate");
+                    taxRate.Text = "10";
+                    Assert.True(Refused(taxRate, '1'));
+                    Assert.False(Refused(taxRate, '0'));
+                    Assert.True(Refused(taxRate, 'x'));
+                }
+            });
         }
     }
 }

@@ -87,6 +87,16 @@ namespace BrisaLix.Tests
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         /// <summary>
+        /// Raises a grid's cell click event ("OnCellClick" or "OnCellContentClick") on the column with that header text.
+        /// </summary>
+        public static void ClickCell(DataGridView grid, string onEvent, string headerText, int rowIndex)
+        {
+            int columnIndex = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == headerText).Index;
+            typeof(DataGridView).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(columnIndex, rowIndex) });
+        }
+
+        /// <summary>
         /// Starts the program through Program.Main; once About has checked the licence, runs the
         /// action on the main window and closes it, which ends the program.
         /// </summary>
