@@ -2,7 +2,8 @@
 """Stand-in for the BrisaLix licence server, for runs and tests on this machine.
 
 It refuses every request, whatever it is sent: the licence check (GET {LicenseApiUrl}/{machineId})
-and the licence application (POST {LicenseApiUrl}) both get 403 Forbidden. No key is valid here.
+and the licence application (POST {LicenseApiUrl}) both get 403 Forbidden, other methods 501. No key
+is valid here.
 Usage: python3 stubs/license_server.py [port]   (default 5080, the port in src/App.config)
 """
 import sys
@@ -16,7 +17,7 @@ class RefusingHandler(BaseHTTPRequestHandler):
         self.send_header('Content-Length', '0')
         self.end_headers()
 
-    do_GET = do_POST = do_PUT = do_DELETE = refuse
+    do_GET = do_POST = refuse
 
 
 port = int(sys.argv[1]) if len(sys.argv) > 1 else 5080

@@ -25,7 +25,7 @@ namespace BrisaLix.Tests
                 Assert.False(formMenuEnabled);
             });
         }
-    
+
         [Fact]
         public void ApplyLicenseRefusesBadKeysAndTheServerRefusesAWellFormedOne()
         {
@@ -49,11 +49,11 @@ namespace BrisaLix.Tests
                     }
                 });
                 Assert.Equal(new[]
-                    {
-                        "Invalid License: Please enter a valid license key.",
-                        "Invalid License: Invalid characters in the license key. Please enter a valid license key.",
-                        "License Application Failed: Failed to apply the license. Please check the provided license key.",
-                    }, texts);
+                {
+                    "Invalid License: Please enter a valid license key.",
+                    "Invalid License: Invalid characters in the license key. Please enter a valid license key.",
+                    "License Application Failed: Failed to apply the license. Please check the provided license key.",
+                }, texts);
             });
         }
 

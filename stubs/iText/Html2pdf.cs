@@ -36,12 +36,10 @@ namespace iText.Html2pdf
                     $"\"--user-data-dir={Path.Combine(workDirectory, "profile")}\" \"--print-to-pdf={pdfPath}\" \"file://{htmlPath}\"")
                 {
                     UseShellExecute = false,
-                    RedirectStandardOutput = true,
                     RedirectStandardError = true
                 };
                 using (Process chromium = Process.Start(startInfo))
                 {
-                    chromium.StandardOutput.ReadToEndAsync();
                     string errors = chromium.StandardError.ReadToEnd();
                     chromium.WaitForExit();
                     if (!File.Exists(pdfPath))

@@ -11,9 +11,6 @@ namespace iText.Layout
     {
         public Document(PdfDocument pdfDocument)
         {
-            PdfDocument = pdfDocument;
         }
-
-        public PdfDocument PdfDocument { get; }
     }
 }
