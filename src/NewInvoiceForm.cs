@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -257,16 +258,16 @@ namespace BrisaLix
             txtSubTotal.Text = total.ToString();
             if (includeTermsDefaultRate)
             {
-                _ = decimal.TryParse(txtDiscount.Text, out var discount);
+                _ = decimal.TryParse(txtDiscount.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out var discount);
 
                 decimal totalLessDiscount = total - discount;
 
-                _ = decimal.TryParse(txtTaxRate.Text, out var taxRatePer);
+                _ = decimal.TryParse(txtTaxRate.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out var taxRatePer);
                 // The rate is a percentage. A subtotal less discount of 90 with a rate of 5 gives
                 // 90 × 5 / 100 = 4.50. A field that does not parse counts as 0.
                 decimal totalTax = (totalLessDiscount * taxRatePer / 100);
 
-                _ = decimal.TryParse(txtShipping.Text, out var shipping);
+                _ = decimal.TryParse(txtShipping.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out var shipping);
 
                 decimal balance = totalLessDiscount + totalTax + shipping;
 
@@ -302,6 +303,7 @@ namespace BrisaLix
                             if (result == DialogResult.Yes)
                             {
                                 dgvItemFields.Rows.RemoveAt(e.RowIndex);
+                                UpdateTotal();
                             }
                         }
                         else
@@ -393,9 +395,9 @@ namespace BrisaLix
                     BillerContactNo = doc.Element("BillerContactNo")?.Value,
                     PrintOrientation = bool.TryParse(doc.Element("PrintOrientation")?.Value, out var orient) && orient,
                     IncludeTermsDefaultRate = bool.TryParse(doc.Element("IncludeTermsDefaultRate")?.Value, out var includeTermsDefaultRate) && includeTermsDefaultRate,
-                    Discount = !string.IsNullOrEmpty(doc.Element("Discount")?.Value) ? decimal.Parse(doc.Element("Discount")?.Value) : (decimal?)null,
-                    TaxRate = !string.IsNullOrEmpty(doc.Element("TaxRate")?.Value) ? decimal.Parse(doc.Element("TaxRate")?.Value) : (decimal?)null,
-                    Shipping = !string.IsNullOrEmpty(doc.Element("Shipping")?.Value) ? decimal.Parse(doc.Element("Shipping")?.Value) : (decimal?)null,
+                    Discount = !string.IsNullOrEmpty(doc.Element("Discount")?.Value) ? decimal.Parse(doc.Element("Discount")?.Value, CultureInfo.InvariantCulture) : (decimal?)null,
+                    TaxRate = !string.IsNullOrEmpty(doc.Element("TaxRate")?.Value) ? decimal.Parse(doc.Element("TaxRate")?.Value, CultureInfo.InvariantCulture) : (decimal?)null,
+                    Shipping = !string.IsNullOrEmpty(doc.Element("Shipping")?.Value) ? decimal.Parse(doc.Element("Shipping")?.Value, CultureInfo.InvariantCulture) : (decimal?)null,
                     TermsInstructions = doc.Element("TermsInstructions")?.Value
                 };
 
@@ -419,9 +421,9 @@ namespace BrisaLix
                     if (appConfiguration.IncludeTermsDefaultRate)
                     {
                         txtTerms.Text = appConfiguration.TermsInstructions;
-                        txtDiscount.Text = appConfiguration.Discount.HasValue ? appConfiguration.Discount.Value.ToString("0.00") : string.Empty;
-                        txtTaxRate.Text = appConfiguration.TaxRate.HasValue ? appConfiguration.TaxRate.Value.ToString("0.00") : string.Empty;
-                        txtShipping.Text = appConfiguration.Shipping.HasValue ? appConfiguration.Shipping.Value.ToString("0.00") : string.Empty;
+                        txtDiscount.Text = appConfiguration.Discount.HasValue ? appConfiguration.Discount.Value.ToString("0.00", CultureInfo.InvariantCulture) : string.Empty;
+                        txtTaxRate.Text = appConfiguration.TaxRate.HasValue ? appConfiguration.TaxRate.Value.ToString("0.00", CultureInfo.InvariantCulture) : string.Empty;
+                        txtShipping.Text = appConfiguration.Shipping.HasValue ? appConfiguration.Shipping.Value.ToString("0.00", CultureInfo.InvariantCulture) : string.Empty;
                     }
 
                     // The job number is recomputed every time configurations load.

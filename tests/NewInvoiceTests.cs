@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -36,7 +37,7 @@ namespace BrisaLix.Tests
             Ui.OnUiThread(() =>
             {
                 DataFiles.Reset(DataFiles.Configuration(false), DataFiles.Companies("Acme"), DataFiles.Items);
-                using (var boxes = new MessageBoxes(DialogResult.Yes))
+                using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.Yes))
                 using (var form = new NewInvoiceForm())
                 {
                     form.Show();
@@ -44,12 +45,16 @@ namespace BrisaLix.Tests
                     Ui.Find<ComboBox>(form, "cbBillTo").SelectedIndex = 1;
                     Assert.Equal("Acme Address", Ui.Find<TextBox>(form, "txtBillToAddress").Text);
                     AddItem(form, "Service", "3", "40");
+                    AddItem(form, "Parts", "1", "50");
+                    Assert.Equal("170", Ui.Find<TextBox>(form, "txtSubTotal").Text);
+                    Ui.ClickCell(Ui.Find<DataGridView>(form, "dgvItemFields"), "OnCellContentClick", "Delete", 1);
                     Assert.Equal("120", Ui.Find<TextBox>(form, "txtSubTotal").Text);
 
                     Ui.Find<Button>(form, "btnSave").PerformClick();
 
-                    Assert.Equal(new[] { SaveMore }, boxes.Texts);
+                    Assert.Equal(new[] { "Confirmation: Are you sure you want to delete this record?", SaveMore }, boxes.Texts);
                     var invoice = SavedInvoice();
+                    Assert.Equal("120", invoice.Element("Total").Value);
                     Assert.Equal("INV-1", invoice.Element("JobNo").Value);
                     Assert.Equal("Acme", invoice.Element("BillToName").Value);
                     var item = invoice.Element("InvoiceItems").Element("InvoiceItem");
@@ -245,6 +250,9 @@ namespace BrisaLix.Tests
             return e.Handled;
         }
 
+        private static void Leave(TextBox box) =>
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+
         [Fact]
         public void DecimalAndPercentageBoxesRefuseBadKeysAndNormaliseOnLeave()
         {
@@ -261,14 +269,57 @@ namespace BrisaLix.Tests
                     Assert.True(Refused(shipping, '-'));
                     Assert.False(Refused(shipping, '7'));
                     Assert.False(Refused(shipping, '\b'));
-                    typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shipping, new object[] { EventArgs.Empty });
+                    Leave(shipping);
                     Assert.Equal("12.50", shipping.Text);
+                    shipping.Text = "12345678901";
+                    Leave(shipping);
+                    Assert.Equal("12345678901", shipping.Text);
 
                     var taxRate = Ui.Find<TextBox>(form, "txtTaxRate");
                     taxRate.Text = "10";
+                    taxRate.SelectionStart = 2;
                     Assert.True(Refused(taxRate, '1'));
                     Assert.False(Refused(taxRate, '0'));
                     Assert.True(Refused(taxRate, 'x'));
+                    // The key lands at the caret, replacing any selection.
+                    taxRate.Text = "10.5";
+                    taxRate.SelectionStart = 2;
+                    Assert.True(Refused(taxRate, '5'));
+                    taxRate.Text = "50";
+                    taxRate.SelectAll();
+                    Assert.False(Refused(taxRate, '7'));
+                }
+            });
+        }
+
+        [Fact]
+        public void DecimalBoxesReadADotAsTheDecimalPointInACommaCulture()
+        {
+            Ui.OnUiThread(() =>
+            {
+                var culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    DataFiles.Reset(DataFiles.Configuration(true, "INV-", "<Shipping>2.50</Shipping>"), DataFiles.Companies("Acme"), DataFiles.Items);
+                    using (var form = new NewInvoiceForm())
+                    {
+                        form.Show();
+                        var shipping = Ui.Find<TextBox>(form, "txtShipping");
+                        Assert.Equal("2.50", shipping.Text);
+                        shipping.Text = "12.5";
+                        Leave(shipping);
+                        Assert.Equal("12.50", shipping.Text);
+                        Assert.Equal(12.5m.ToString("0.00"), Ui.Find<TextBox>(form, "txtBalance").Text);
+                        var taxRate = Ui.Find<TextBox>(form, "txtTaxRate");
+                        taxRate.Text = "10.";
+                        taxRate.SelectionStart = 3;
+                        Assert.False(Refused(taxRate, '5'));
+                    }
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
                 }
             });
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace BrisaLix.Common
@@ -87,12 +88,10 @@ namespace BrisaLix.Common
                 }
                 else
                 {
-                    // Check if the input value is greater than 100
-                    string newValue = textBox.Text + e.KeyChar.ToString();
-                    // Assumes the key is appended at the end: with text "10" and caret at the
-                    // start, typing "5" tests "105" and is refused even though the box would read
-                    // "510".
-                    if (decimal.TryParse(newValue, out decimal result) && result > 100)
+                    // Check if the input value is greater than 100. The key replaces the selection
+                    // at the caret, so "10.5" with the caret after "10" and "5" typed tests "105.5".
+                    string newValue = textBox.Text.Remove(textBox.SelectionStart, textBox.SelectionLength).Insert(textBox.SelectionStart, e.KeyChar.ToString());
+                    if (decimal.TryParse(newValue, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal result) && result > 100)
                     {
                         // Refuses the key only when the value would exceed 100; exactly 100 is
                         // allowed, e.g. "10" followed by "0".
@@ -107,23 +106,22 @@ namespace BrisaLix.Common
 
         /// <summary>
         /// Normalizes on focus loss: "12.5" becomes "12.50", "7" stays "7"; text that does not
-        /// parse is left unchanged.
+        /// parse is left unchanged. The boxes take "." as the decimal point in every culture.
         /// </summary>
         public static void txtDecimal_Leave(object sender, EventArgs e)
         {
             TextBox textBox = (TextBox)sender;
-            if (decimal.TryParse(textBox.Text, out decimal value))
+            if (decimal.TryParse(textBox.Text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value))
             {
                 if (textBox.Text.Contains("."))
                 {
                     // Format "0.00" rounds to two places, e.g. "3.456" becomes "3.46".
-                    textBox.Text = value.ToString("0.00");
+                    textBox.Text = value.ToString("0.00", CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    // Cast truncates toward zero; text without a dot already parses to a whole
-                    // number, so nothing is lost here.
-                    textBox.Text = ((int)value).ToString();
+                    // Text without a dot parses to a whole number, of any length.
+                    textBox.Text = value.ToString(CultureInfo.InvariantCulture);
                 }
             }
         }
