@@ -33,15 +33,17 @@ namespace BrisaLix
             dgvCompanyFields.Columns.Add("Name", "Company Name");
             dgvCompanyFields.Columns.Add("Address", "Company Address");
 
-            // The button columns get no Name, so the click handler tells them apart by HeaderText.
-            // Any header text change must be mirrored there.
+            // The click handler tells the button columns apart by HeaderText. Any header text
+            // change must be mirrored there.
             DataGridViewButtonColumn updateColumn = new DataGridViewButtonColumn();
+            updateColumn.Name = "Update";
             updateColumn.HeaderText = "Update";
             updateColumn.Text = "Update";
             updateColumn.UseColumnTextForButtonValue = true;
             dgvCompanyFields.Columns.Add(updateColumn);
 
             DataGridViewButtonColumn deleteColumn = new DataGridViewButtonColumn();
+            deleteColumn.Name = "Delete";
             deleteColumn.HeaderText = "Delete";
             deleteColumn.Text = "Delete";
             deleteColumn.UseColumnTextForButtonValue = true;
@@ -169,7 +171,7 @@ namespace BrisaLix
                         string updatedName = Convert.ToString(selectedRow.Cells["Name"].Value);
                         string updatedAddress = Convert.ToString(selectedRow.Cells["Address"].Value);
 
-                        if (IsCompanyNameExists(updatedName, selectedCompany.Name))
+                        if (IsCompanyNameExists(updatedName, selectedCompany))
                         {
                             // Show a message box indicating that the Company name already exists
                             MessageBox.Show("Company name already exists. Please choose a different name.");
@@ -206,15 +208,14 @@ namespace BrisaLix
         }
 
         /// <summary>
-        /// Matching ignores case, so "ACME" counts as existing when "Acme" is stored. Every entry
-        /// equal to excludeName is skipped, so a name equal to excludeName never counts as
-        /// existing.
+        /// Matching ignores case, so "ACME" counts as existing when "Acme" is stored. The company
+        /// being updated, excludeCompany, is skipped; its bound name already holds the grid edit.
         /// </summary>
-        private bool IsCompanyNameExists(string name, string excludeName = null)
+        private bool IsCompanyNameExists(string name, CompanyField excludeCompany = null)
         {
             return CompanyFields.Any(c =>
                 c.Name.Equals(name, StringComparison.OrdinalIgnoreCase) &&
-                (excludeName == null || !c.Name.Equals(excludeName, StringComparison.OrdinalIgnoreCase)));
+                c != excludeCompany);
         }
 
         private void CompanyFieldForm_Resize(object sender, EventArgs e)

@@ -49,7 +49,7 @@ namespace BrisaLix.Tests
         {
             Ui.OnUiThread(() =>
             {
-                DataFiles.Reset(DataFiles.Companies("Acme"));
+                DataFiles.Reset(DataFiles.Companies("Acme", "Beta"));
                 using (var boxes = new MessageBoxes(DialogResult.No))
                 using (var form = new CompanyFieldForm())
                 {
@@ -64,7 +64,10 @@ namespace BrisaLix.Tests
                     save.PerformClick();
                     name.Text = "ACME";
                     save.PerformClick();
-                    Ui.ClickCell(Ui.Find<DataGridView>(form, "dgvCompanyFields"), "OnCellContentClick", "Delete", 0);
+                    var grid = Ui.Find<DataGridView>(form, "dgvCompanyFields");
+                    Ui.ClickCell(grid, "OnCellContentClick", "Delete", 0);
+                    grid.Rows[1].Cells["Name"].Value = "acme";
+                    Ui.ClickCell(grid, "OnCellContentClick", "Update", 1);
 
                     Assert.Equal(new[]
                     {
@@ -72,8 +75,9 @@ namespace BrisaLix.Tests
                         ": Please enter both Company name and address.",
                         ": Company name already exists. Please choose a different name.",
                         "Confirmation: Are you sure you want to delete this record?",
+                        ": Company name already exists. Please choose a different name.",
                     }, boxes.Texts);
-                    Assert.Equal(new[] { "Acme|Acme Address" }, SavedNames());
+                    Assert.Equal(new[] { "Acme|Acme Address", "Beta|Beta Address" }, SavedNames());
                 }
             });
         }
