@@ -53,9 +53,6 @@ namespace BrisaLix.Common
                                 // ends or the bytes are incomplete.
                                 using (PdfDocument pdf = new PdfDocument(writer))
                                 {
-                                    // Adds a blank first page before conversion; HtmlConverter
-                                    // appends its content after it.
-                                    pdf.AddNewPage();
                                     Document document = new Document(pdf);
 
                                     // Convert HTML to PDF

@@ -35,13 +35,6 @@ namespace iText.Kernel.Pdf
 
         internal PdfWriter Writer { get; }
 
-        /// <summary>
-        /// Accepted and not drawn: the document's pages are the ones chromium lays out.
-        /// </summary>
-        public void AddNewPage()
-        {
-        }
-
         public void Dispose()
         {
             Writer.Dispose();
