@@ -139,7 +139,7 @@ namespace BrisaLix
 
             // Year Y and month 3 give "InvoicesData_Y_3.xml" in the data directory. The month is
             // not zero-padded, so renaming the pattern orphans existing files.
-            string xmlFilePath = Path.Combine(FilePathManager.DirectoryFilePath, Path.GetFileNameWithoutExtension("InvoicesData.xml"));
+            string xmlFilePath = Path.Combine(FilePathManager.DirectoryFilePath, Path.GetFileNameWithoutExtension(FilePathConstant.InvoicesFileName));
 
             return $"{xmlFilePath}_{selectedYear}_{selectedMonthValue}.xml";
         }

@@ -546,7 +546,7 @@ namespace BrisaLix
         {
             int month = dpDate.Value.Month;
             int year = dpDate.Value.Year;
-            string fileName = Path.Combine(FilePathManager.DirectoryFilePath, Path.GetFileNameWithoutExtension("InvoicesData.xml"));
+            string fileName = Path.Combine(FilePathManager.DirectoryFilePath, Path.GetFileNameWithoutExtension(FilePathConstant.InvoicesFileName));
 
             // The month is not zero-padded. A date in month 3 of year Y goes to
             // InvoicesData_Y_3.xml in DirectoryFilePath, so each month has its own file.

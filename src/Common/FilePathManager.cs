@@ -15,43 +15,43 @@ namespace BrisaLix.Common
         /// <summary>
         /// Gets the invoices data file path.
         /// </summary>
-        public static string InvoicesFilePath => GetFilePath("InvoicesData.xml");
+        public static string InvoicesFilePath => GetFilePath(FilePathConstant.InvoicesFileName);
 
         /// <summary>
         /// Gets the currency data file path.
         /// </summary>
-        public static string CurrencyFieldFilePath => GetFilePath("CurrencyData.xml");
+        public static string CurrencyFieldFilePath => GetFilePath(FilePathConstant.CurrencyFieldFileName);
 
         /// <summary>
         /// Gets the item data file path.
         /// </summary>
-        public static string ItemFieldFilePath => GetFilePath("ItemData.xml");
+        public static string ItemFieldFilePath => GetFilePath(FilePathConstant.ItemFieldFileName);
 
         /// <summary>
         /// Gets the company data file path.
         /// </summary>
-        public static string CompanyFieldFilePath => GetFilePath("CompanyData.xml");
+        public static string CompanyFieldFilePath => GetFilePath(FilePathConstant.CompanyFieldFileName);
 
         /// <summary>
         /// Gets the configurations data file path.
         /// </summary>
-        public static string ConfigurationsFilePath => GetFilePath("ConfigurationData.xml");
+        public static string ConfigurationsFilePath => GetFilePath(FilePathConstant.ConfigurationsFileName);
 
         /// <summary>
         /// Gets the Email Configuration data file path.
         /// </summary>
-        public static string EmailConfigurationFilePath => GetFilePath("EmailConfigurationData.xml");
+        public static string EmailConfigurationFilePath => GetFilePath(FilePathConstant.EmailConfigurationFileName);
 
 
         /// <summary>
         /// Gets the logo file path.
         /// </summary>
-        public static string LogoFilePath => GetFilePath("logo.jpg");
+        public static string LogoFilePath => GetFilePath(FilePathConstant.LogoFileName);
 
         /// <summary>
         /// Gets the invoice count file path.
         /// </summary>
-        public static string InvoiceCountFilePath => GetFilePath("InvoiceCountData.xml");
+        public static string InvoiceCountFilePath => GetFilePath(FilePathConstant.InvoiceCountFileName);
 
         /// <summary>
         /// Gets the file path for a specific file name.
