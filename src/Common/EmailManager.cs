@@ -4,7 +4,6 @@ using System.Net.Mail;
 using BrisaLix.Models;
 using iText.Html2pdf;
 using iText.Kernel.Pdf;
-using iText.Layout;
 using Attachment = System.Net.Mail.Attachment;
 
 namespace BrisaLix.Common
@@ -53,8 +52,6 @@ namespace BrisaLix.Common
                                 // ends or the bytes are incomplete.
                                 using (PdfDocument pdf = new PdfDocument(writer))
                                 {
-                                    Document document = new Document(pdf);
-
                                     // Convert HTML to PDF
                                     HtmlConverter.ConvertToPdf(htmlContent, pdf, new ConverterProperties());
                                 }

@@ -1,4 +1,3 @@
-using iText.Html2pdf;
 using BrisaLix.Models;
 using System.Text;
 
