@@ -183,13 +183,13 @@ namespace BrisaLix
             cbPaid.Items.Clear();
 
             // Each value is the IsPaid flag rows must match.
-            var statusDict = new Dictionary<string, bool>
+            var paidDict = new Dictionary<string, bool>
             {
                 { "Unpaid", false },
                 { "Paid", true }
             };
 
-            cbPaid.DataSource = new BindingSource(statusDict, null);
+            cbPaid.DataSource = new BindingSource(paidDict, null);
             cbPaid.DisplayMember = "Key";
             cbPaid.ValueMember = "Value";
             cbPaid.SelectedIndex = 0;
@@ -443,7 +443,7 @@ namespace BrisaLix
         private List<InvoiceDetail> GetFilteredList(string text, bool isDeleted, bool isPaid)
         {
             // Empty text filters only by the two flags. Otherwise matching is case-insensitive on
-            // the text fields, and Total is compared as its current-culture string.
+            // the text fields, and Total is matched as stored.
             if (!string.IsNullOrEmpty(text))
             {
                 var searchText = text.ToLower();
@@ -454,7 +454,7 @@ namespace BrisaLix
                         i.JobNo.ToLower().Contains(searchText) ||
                         i.BillToName.ToLower().Contains(searchText) ||
                         i.BillToAddress.ToLower().Contains(searchText) ||
-                        i.Total.ToString().Contains(searchText)
+                        i.Total.Contains(searchText)
                     )
                 );
             }

@@ -65,22 +65,22 @@ namespace BrisaLix
                 // Text boxes are aligned 30 pixels from the right edge, and labels sit directly to
                 // their left. A width of 832 with an 88-wide box and a 158-wide label gives x =
                 // 714 for boxes and 556 for labels.
-                int labelX = newWidth - txtSubTotal.Width - 30;
-                int labelX2 = newWidth - txtSubTotal.Width - lblSubTotalLessDiscount.Width - 30;
-                txtSubTotal.Location = new Point(labelX, txtSubTotal.Location.Y);
-                lblSubTotal.Location = new Point(labelX2, lblSubTotal.Location.Y);
-                txtShipping.Location = new Point(labelX, txtShipping.Location.Y);
-                lblShipping.Location = new Point(labelX2, lblShipping.Location.Y);
-                txtTaxRate.Location = new Point(labelX, txtTaxRate.Location.Y);
-                lblTaxRate.Location = new Point(labelX2, lblTaxRate.Location.Y);
-                txtDiscount.Location = new Point(labelX, txtDiscount.Location.Y);
-                lblDiscount.Location = new Point(labelX2, lblDiscount.Location.Y);
-                txtSubTotalLessDiscount.Location = new Point(labelX, txtSubTotalLessDiscount.Location.Y);
-                lblSubTotalLessDiscount.Location = new Point(labelX2, lblSubTotalLessDiscount.Location.Y);
-                txtTotalTax.Location = new Point(labelX, txtTotalTax.Location.Y);
-                lblTotalTax.Location = new Point(labelX2, lblTotalTax.Location.Y);
-                txtBalance.Location = new Point(labelX, txtBalance.Location.Y);
-                lblBalance.Location = new Point(labelX2, lblBalance.Location.Y);
+                int textBoxX = newWidth - txtSubTotal.Width - 30;
+                int labelX = newWidth - txtSubTotal.Width - lblSubTotalLessDiscount.Width - 30;
+                txtSubTotal.Location = new Point(textBoxX, txtSubTotal.Location.Y);
+                lblSubTotal.Location = new Point(labelX, lblSubTotal.Location.Y);
+                txtShipping.Location = new Point(textBoxX, txtShipping.Location.Y);
+                lblShipping.Location = new Point(labelX, lblShipping.Location.Y);
+                txtTaxRate.Location = new Point(textBoxX, txtTaxRate.Location.Y);
+                lblTaxRate.Location = new Point(labelX, lblTaxRate.Location.Y);
+                txtDiscount.Location = new Point(textBoxX, txtDiscount.Location.Y);
+                lblDiscount.Location = new Point(labelX, lblDiscount.Location.Y);
+                txtSubTotalLessDiscount.Location = new Point(textBoxX, txtSubTotalLessDiscount.Location.Y);
+                lblSubTotalLessDiscount.Location = new Point(labelX, lblSubTotalLessDiscount.Location.Y);
+                txtTotalTax.Location = new Point(textBoxX, txtTotalTax.Location.Y);
+                lblTotalTax.Location = new Point(labelX, lblTotalTax.Location.Y);
+                txtBalance.Location = new Point(textBoxX, txtBalance.Location.Y);
+                lblBalance.Location = new Point(labelX, lblBalance.Location.Y);
                 lblTaxRatePerct.Location = new Point(txtTaxRate.Right + 2, txtTaxRate.Location.Y);
                 // In terms mode the grid keeps its height, and the buttons follow the terms box
                 // instead of the window bottom.
